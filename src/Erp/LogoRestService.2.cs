@@ -124,7 +124,7 @@ namespace MelbeLor.Erp
                     lstUnits.Add(new ErpUnit
                     {
                         ErpId = (string)item.LOGICALREF,
-                        Code = (string)item.CODE,
+                        Code = (string)item.UnitCode,
                         InternationalCode = (string)item.GLOBALCODE
                     });
                 }

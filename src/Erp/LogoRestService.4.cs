@@ -6,6 +6,7 @@ using MelbeLor.Services;
 using System.Net.Http.Json;
 using System.IO.Compression;
 using Microsoft.CSharp.RuntimeBinder;
+using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Serilog;
 
@@ -107,7 +108,7 @@ namespace MelbeLor.Erp
             // The Sale or Purchase transaction type follows the current account type. The id is
             // always passed as a reference, and as the code too unless the lookup is by customer
             // code, where the code is sent empty.
-            WsResult res = await Logo_DataExport(1, Firm, FirmPeriod, currentAccountType == CurrentAccountTypes.Customer ? (int)ETransactionTypes.Sale : (int)ETransactionTypes.Purchase, LogoReportingService.ReportING.INVOICE_ADDRESS, 0, "", id.ToString(), code);
+            WsResult res = await Logo_DataExport(1, Firm, FirmPeriod, currentAccountType == CurrentAccountTypes.Alici ? (int)ETransactionTypes.Sale : (int)ETransactionTypes.Purchase, LogoReportingService.ReportING.INVOICE_ADDRESS, 0, "", id.ToString(), code);
             if (res.Success)
             {
                 // Only the first row of the export is read. Fields are bound at runtime, so a
@@ -119,13 +120,13 @@ namespace MelbeLor.Erp
                     CompanyModel comp = new()
                     {
                         CompRef = (int)r.LOGICALREF,
-                        Id = (int)r.CLIENTREF,
-                        Name = r.TITLE,
-                        Code = r.CODE,
+                        ErpId = ((int)r.CLIENTREF).ToString(),
+                        CompanyName = r.TITLE,
+                        CompanyCode = r.CODE,
                         TaxOffice = r.TAXOFFICE,
-                        TaxNr = r.TAXNR,
-                        Address = r.ADDRESS1 + " " + r.ADDRESS2,
-                        Country = r.COUNTRY,
+                        TaxNo = r.TAXNR,
+                        AddressStreet1 = r.ADDRESS1 + " " + r.ADDRESS2,
+                        CountryName = r.COUNTRY,
                         City = r.CITY,
                         District = r.DISTRICT,
                         KurTip = (int)r.CURRTRANS,
@@ -134,8 +135,8 @@ namespace MelbeLor.Erp
                     // Only names without a space go through SplitName, which fills SurName by ref
                     // and returns the remaining name part; names that already contain a space are
                     // kept whole in Name.
-                    if (!comp.Name.Contains(' '))  //Logoda bir kayıtta ad ve soyad birleşik geliyor. Boşluk olmayınca ayırmıyor.
-                        comp.Name = comp.Name.SplitName(ref comp.SurName, true);
+                    if (!comp.CompanyName.Contains(' '))  //Logoda bir kayıtta ad ve soyad birleşik geliyor. Boşluk olmayınca ayırmıyor.
+                        comp.CompanyName = comp.CompanyName.SplitName(ref comp.SurName, true);
 
                     return comp;
                 }
@@ -145,6 +146,28 @@ namespace MelbeLor.Erp
 
             // Reached only when the call succeeded but returned no row.
             return null;
+        }
+
+        /// <summary>
+        /// Asks the service's data-export call for a report with these values; the report's rows
+        /// come back in ReturnObject, and an error answer stays an error.
+        /// </summary>
+        private async Task<WsResult> Logo_DataExport(int exportType, string firm, string firmPeriod, int transactionType, LogoReportingService.ReportING report, int branch, string filter, string reference, string code)
+        {
+            try
+            {
+                var param = JsonConvert.SerializeObject(new { ExportType = exportType, Firm = firm, Period = firmPeriod, TransactionType = transactionType, Report = report.ToString(), Branch = branch, Filter = filter, Reference = reference, Code = code });
+                WsResult res = await _rh.Logo_Post("dataExport", param);
+                if (res.HasError || res.ReturnObject == null)
+                    return res;
+                res.ReturnObject = JObject.Parse(res.ReturnObject.ToString() ?? "")["items"] as JArray ?? new JArray();
+                return res;
+            }
+            catch (Exception ex)
+            {
+                ErpLogger.Logger.Error(ex, "{ProcessId}", System.Reflection.MethodBase.GetCurrentMethod().GetName());
+                return new WsResult(ex.Message, true);
+            }
         }
 
         public async Task<int> TaxOffice_FindByName(string taxOfficeName)

@@ -11,7 +11,18 @@ namespace MelbeLor.Erp
 {
     public partial class LogoRestService : IErpConnector
     {
-        
+        private readonly ErpInfo _erp;
+        private readonly Helpers.Interfaces.IRestHelper _rh;
+
+        public LogoRestService(ErpInfo erp)
+        {
+            _erp = erp;
+            _rh = new RestHelper(erp);
+            RestUrl = erp.ServiceUrl ?? "";
+            Firm = erp.Firm;
+            FirmPeriod = erp.FirmPeriod;
+        }
+
         /// <summary>
         /// Returns null when the record parses to nothing or any step throws; a service error
         /// instead yields a model carrying only the service's description in CompanyName.
@@ -44,7 +55,7 @@ namespace MelbeLor.Erp
                     IsEInvoice = isEInvoice,
                     EMail = arp.E_MAIL ?? "",
                     WebSite = arp.WEB_URL ?? "",
-                    DefaultPk = arp.EIVOICEID?? "",
+                    DefaultPk = arp.EINVOICEID?? "",
                     AddressStreet1 = arp.ADDRESS1 ?? "",
                     AddressStreet2 = arp.ADDRESS2 ?? "",
                     District = arp.TOWN,

@@ -304,6 +304,21 @@ public class CompanyModel : BaseModel
 
     [NotMapped]
     public List<GibUserAlias>? AliasList { get; set; }
+
+    [NotMapped]
+    public int? CompRef { get; set; }
+
+    [NotMapped]
+    public int? KurTip { get; set; }
+
+    [NotMapped]
+    public CurrentAccountTypes? CurrAcntType { get; set; }
+
+    /// <summary>
+    /// A field, so that SplitName can fill it by ref.
+    /// </summary>
+    [NotMapped]
+    public string? SurName;
 }
 
 public class DateRange

@@ -51,6 +51,20 @@ public class WsResult
     public object? ReturnObject { get; set; }
     public int ContentLength { get; set; }
     public string? RecordId { get; set; }
+
+    public bool Success => !HasError;
+
+    /// <summary>
+    /// The first row of the rows that ReturnObject holds, or null.
+    /// </summary>
+    public object? GetFirstResult()
+    {
+        if (ReturnObject is not System.Collections.IEnumerable rows || ReturnObject is string)
+            return null;
+        foreach (var row in rows)
+            return row;
+        return null;
+    }
 }
 
 /// <summary>

@@ -1,0 +1,7 @@
+namespace MelbeLor.Enums;
+
+public enum ETransactionTypes
+{
+    Sale = 1,
+    Purchase = 2
+}

@@ -1,0 +1,12 @@
+namespace MelbeLor.Services;
+
+/// <summary>
+/// Reports of Logo's data-export call.
+/// </summary>
+public static class LogoReportingService
+{
+    public enum ReportING
+    {
+        INVOICE_ADDRESS
+    }
+}
