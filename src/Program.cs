@@ -39,7 +39,8 @@ public static class Program
 
             BuildAvaloniaApp().StartWithClassicDesktopLifetime(args, ShutdownMode.OnExplicitShutdown);
 
-            web.StopAsync().GetAwaiter().GetResult();
+            // The UI thread's synchronization context no longer runs, so the stop runs off it.
+            Task.Run(() => web.StopAsync()).GetAwaiter().GetResult();
             Log.Information("MelbeLor Agent kapandı.");
             return 0;
         }
