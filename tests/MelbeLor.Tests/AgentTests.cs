@@ -24,6 +24,16 @@ public class AgentTests(AgentFixture agent)
     }
 
     [Fact]
+    public async Task OpenPortalCommand_HandsThePortalToTheUrlOpener()
+    {
+        var opened = TestEnv.FakeUrlOpener();
+
+        new AppViewModel().OpenPortalCommand.Execute(null);
+
+        Assert.Equal("https://app.agent-portal.example", await TestEnv.WaitForOpened(opened));
+    }
+
+    [Fact]
     public void Initialize_FillsErpsFromCompressedErpListData()
     {
         TestEnv.InitializeSettings(("Settings:ErpListData", ErpListData));

@@ -39,6 +39,31 @@ public static class TestEnv
     }
 
     /// <summary>
+    /// Puts an xdg-open first on PATH that only writes down what it is handed, so the tests see
+    /// what the program gives the desktop's URL opener (and no browser starts). Returns its log.
+    /// </summary>
+    public static string FakeUrlOpener()
+    {
+        var dir = Path.Combine(AppContext.BaseDirectory, "opener");
+        var log = Path.Combine(dir, "opened.log");
+        Directory.CreateDirectory(dir);
+        File.WriteAllText(Path.Combine(dir, "xdg-open"), $"#!/bin/sh\necho \"$1\" >> '{log}'\n");
+        File.SetUnixFileMode(Path.Combine(dir, "xdg-open"), UnixFileMode.UserRead | UnixFileMode.UserWrite | UnixFileMode.UserExecute);
+        File.WriteAllText(log, "");
+        var path = Environment.GetEnvironmentVariable("PATH") ?? "";
+        if (!path.StartsWith(dir + ":"))
+            Environment.SetEnvironmentVariable("PATH", dir + ":" + path);
+        return log;
+    }
+
+    public static async Task<string> WaitForOpened(string log)
+    {
+        for (var i = 0; i < 100 && File.ReadAllText(log).Length == 0; i++)
+            await Task.Delay(100);
+        return File.ReadAllText(log).Trim();
+    }
+
+    /// <summary>
     /// AppSettings loads once per process; the tests load it again with the agent's base settings
     /// (port 8765, the SoftHSM2 module) and the given extra keys.
     /// </summary>

@@ -22,8 +22,10 @@ public class UpdateServiceTests
 
         try
         {
+            var opened = TestEnv.FakeUrlOpener();
             TestEnv.InitializeSettings(("Settings:UpdateUrl", app.Urls.First() + "/manifest.json"));
             Assert.True(await UpdateService.Instance.CheckAsync(manual: true));
+            Assert.Equal("http://127.0.0.1:9/MelbeLorAgentSetup.exe", await TestEnv.WaitForOpened(opened));
 
             version = AppVersion.Current;
             Assert.False(await UpdateService.Instance.CheckAsync(manual: true));
