@@ -134,7 +134,7 @@ namespace MelbeLor.Erp
                     };
                     // Only names without a space go through SplitName, which fills SurName by ref
                     // and returns the remaining name part; names that already contain a space are
-                    // kept whole in Name.
+                    // kept whole in CompanyName.
                     if (!comp.CompanyName.Contains(' '))  //Logoda bir kayıtta ad ve soyad birleşik geliyor. Boşluk olmayınca ayırmıyor.
                         comp.CompanyName = comp.CompanyName.SplitName(ref comp.SurName, true);
 

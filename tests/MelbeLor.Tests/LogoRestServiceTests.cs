@@ -1,4 +1,5 @@
 using MelbeLor.Enums;
+using MelbeLor.Erp;
 using MelbeLor.Models;
 using Xunit;
 
@@ -88,6 +89,15 @@ public class LogoRestServiceTests(LogoStubFixture stub) : IClassFixture<LogoStub
 
         Assert.Null(await logo.Company_Get(EInvoiceCompanyTypes.TbCustomerCode, 3, CurrentAccountTypes.Satici));
         Assert.Null(await logo.Company_Get(EInvoiceCompanyTypes.TbCustomerCode, 3201, CurrentAccountTypes.Satici));
+    }
+
+    [Fact]
+    public async Task AStaleToken_IsRenewedAfterA401()
+    {
+        var erp = new ErpInfo { ServiceUrl = stub.Url, ServiceUser = "LOGO", ServicePassword = "LOGO", FirmCode = "001", TokenValue = "stale" };
+
+        Assert.Equal("120.01.001", await new LogoRestService(erp).CurrentAccount_GetCode(1));
+        Assert.NotEqual("stale", erp.TokenValue);
     }
 
     [Fact]
