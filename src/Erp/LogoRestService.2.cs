@@ -24,7 +24,7 @@ namespace MelbeLor.Erp
                 dynamic jsonResult = JsonConvert.DeserializeObject(res.ReturnObject.ToString() ?? "");
                 if (jsonResult == null)
                     return "";
-                if (jsonResult.items == null)
+                if (jsonResult.items == null || jsonResult.items.Count == 0)
                     return "";
                 // Only the first row is read, since the query asks for top 1 by LOGICALREF.
                 return (string)jsonResult.items[0].CODE;

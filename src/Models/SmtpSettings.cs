@@ -14,7 +14,7 @@ public class SmtpSettings {
     public bool EArchiveDefaultMailEnabled { get; set; }
     public string? EArchiveDefaultMail { get; set; }
 
-    public bool IsValid => string.IsNullOrEmpty(SenderEmail) || string.IsNullOrEmpty(SenderEmail)
+    public bool IsValid => !(string.IsNullOrEmpty(SenderEmail)
             || string.IsNullOrEmpty(SmtpHost) || string.IsNullOrEmpty(AuthUser) 
-            || string.IsNullOrEmpty(AuthPass);
+            || string.IsNullOrEmpty(AuthPass));
 }

@@ -54,6 +54,16 @@ public class LogoRestServiceTests(LogoStubFixture stub) : IClassFixture<LogoStub
     }
 
     [Fact]
+    public void SmtpSettings_AreValidOnlyWhenHostSenderUserAndPasswordAreFilled()
+    {
+        var smtp = new SmtpSettings { SmtpHost = "smtp.anadolugida.example", SenderEmail = "info@anadolugida.example", AuthUser = "info", AuthPass = "gizli" };
+        Assert.True(smtp.IsValid);
+
+        smtp.AuthPass = "";
+        Assert.False(smtp.IsValid);
+    }
+
+    [Fact]
     public async Task Warehouse_List_GivesTheFirmsWarehousesByName()
     {
         var warehouses = await stub.Connect().Warehouse_List();
