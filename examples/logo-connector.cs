@@ -1,6 +1,6 @@
 #:project ../src/MelbeLor.csproj
 #:property PublishAot=false
-// Runs the Logo connector's public calls (jobs 11-17) against the Logo REST stand-in.
+// Runs the Logo connector's public calls against the Logo REST stand-in.
 //   dotnet run --project stubs/LogoRest -- --urls http://127.0.0.1:5080
 //   dotnet run examples/logo-connector.cs -- http://127.0.0.1:5080
 using MelbeLor.Enums;

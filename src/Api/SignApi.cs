@@ -113,7 +113,7 @@ public static class SignApi
                 req.Xml = ContentCompressor.Compress(result.ReturnObject.ToString()!);
                 // The response sends back the request object itself, with Xml replaced by the
                 // compressed signed content.
-                return Results.Ok(new WsResult((object)req, result.ContentLength));
+                return Results.Ok(new WsResult(req, result.ContentLength));
             }
             catch (Exception ex)
             {

@@ -52,9 +52,7 @@ namespace MelbeLor.Erp
                     ACCEPT_EINV = Convert.ToInt16(cac.IsEInvoice),
                     EINVOICEID = cac.DefaultPk
                 };
-                string serializedModel = JsonConvert.SerializeObject(model);
-
-                var res = await _rh.Logo_Put("arps", serializedModel);
+                var res = await _rh.Logo_Put("arps", JsonConvert.SerializeObject(model));
                 if (!res.HasError && res.ReturnObject != null)
                 {
                     dynamic jsonResult = JsonConvert.DeserializeObject(res.ReturnObject.ToString() ?? "");

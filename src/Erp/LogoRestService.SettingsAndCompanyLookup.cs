@@ -108,7 +108,7 @@ namespace MelbeLor.Erp
             // The Sale or Purchase transaction type follows the current account type. The id is
             // always passed as a reference, and as the code too unless the lookup is by customer
             // code, where the code is sent empty.
-            WsResult res = await Logo_DataExport(1, Firm, FirmPeriod, currentAccountType == CurrentAccountTypes.Alici ? (int)ETransactionTypes.Sale : (int)ETransactionTypes.Purchase, LogoReportingService.ReportING.INVOICE_ADDRESS, 0, "", id.ToString(), code);
+            WsResult res = await Logo_DataExport(1, Firm, FirmPeriod, currentAccountType == CurrentAccountTypes.Alici ? (int)ETransactionTypes.Sale : (int)ETransactionTypes.Purchase, LogoReportingService.Reports.INVOICE_ADDRESS, 0, "", id.ToString(), code);
             if (res.Success)
             {
                 // Only the first row of the export is read. Fields are bound at runtime, so a
@@ -152,7 +152,7 @@ namespace MelbeLor.Erp
         /// Asks the service's data-export call for a report with these values; the report's rows
         /// come back in ReturnObject, and an error answer stays an error.
         /// </summary>
-        private async Task<WsResult> Logo_DataExport(int exportType, string firm, string firmPeriod, int transactionType, LogoReportingService.ReportING report, int branch, string filter, string reference, string code)
+        private async Task<WsResult> Logo_DataExport(int exportType, string firm, string firmPeriod, int transactionType, LogoReportingService.Reports report, int branch, string filter, string reference, string code)
         {
             try
             {

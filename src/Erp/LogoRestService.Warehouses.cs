@@ -17,25 +17,25 @@ namespace MelbeLor.Erp
         {
             try
             {
-                List<ErpWarehouse> _res = new List<ErpWarehouse>();
+                List<ErpWarehouse> warehouses = new List<ErpWarehouse>();
 
                 // The SQL text is sent as a quoted JSON string body, so the surrounding escaped
                 // quotes are required.
-                WsResult _rs = await _rh.Logo_Post("queries/unsafe", "\"select LOGICALREF,NR,NAME from L_CAPIWHOUSE with(nolock) where FIRMNR=" + _erp.FirmCode + " order by NAME\"");
-                if (_rs.HasError || _rs.ReturnObject == null)
-                { return _res; }
+                WsResult res = await _rh.Logo_Post("queries/unsafe", "\"select LOGICALREF,NR,NAME from L_CAPIWHOUSE with(nolock) where FIRMNR=" + _erp.FirmCode + " order by NAME\"");
+                if (res.HasError || res.ReturnObject == null)
+                { return warehouses; }
 
                 // A null ReturnObject text falls back to an empty string here.
-                dynamic _json = JsonConvert.DeserializeObject(_rs.ReturnObject.ToString() ?? "");
-                if (_json == null) return _res;
-                if (_json.items == null) return _res;
+                dynamic jsonResult = JsonConvert.DeserializeObject(res.ReturnObject.ToString() ?? "");
+                if (jsonResult == null) return warehouses;
+                if (jsonResult.items == null) return warehouses;
                 
 
                 // Each item's fields are assigned through dynamic binding from the columns named
                 // in the query.
-                foreach (var item in _json.items)
+                foreach (var item in jsonResult.items)
                 {
-                    _res.Add(new ErpWarehouse()
+                    warehouses.Add(new ErpWarehouse()
                     {
                         ErpId = item.LOGICALREF,
                         ErpCode = item.NR,
@@ -43,7 +43,7 @@ namespace MelbeLor.Erp
                     });
                 }
 
-                return _res;
+                return warehouses;
             }
             catch (Exception ex)
             {

@@ -45,7 +45,7 @@ namespace MelbeLor.Erp
 
                 // Text fields default to empty strings, but TOWN, CITY, POSTAL_CODE and COUNTRY
                 // pass through unchanged and may be null.
-                CompanyModel result = new CompanyModel
+                return new CompanyModel
                 {
                     ErpId = arp.INTERNAL_REFERENCE.ToString(),
                     CompanyCode = arp.CODE ?? "",
@@ -63,7 +63,6 @@ namespace MelbeLor.Erp
                     PostalCode = arp.POSTAL_CODE,
                     CountryName = arp.COUNTRY
                 };
-                return result;
             }
             catch (Exception ex)
             {

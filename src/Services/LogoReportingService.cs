@@ -5,7 +5,7 @@ namespace MelbeLor.Services;
 /// </summary>
 public static class LogoReportingService
 {
-    public enum ReportING
+    public enum Reports
     {
         INVOICE_ADDRESS
     }
